@@ -1,0 +1,28 @@
+using UnityEngine;
+
+
+
+
+/// <summary>
+/// No behaviour; its methods are empty.
+/// </summary>
+public class ArcherAnimation : MonoBehaviour {
+
+    
+
+	// Use this for initialization
+
+	void Start () {
+
+	}
+
+	
+
+	// Update is called once per frame
+
+	void Update () {
+        
+
+	}
+
+}
