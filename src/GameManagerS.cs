@@ -80,7 +80,7 @@ public class GameManagerS : MonoBehaviour {
         Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
         Heyzap.HZVideoAd.Fetch();
         Heyzap.HZInterstitialAd.Fetch ();
-        isTimer = false;
+        isTimer = true;
         
         player.SetActive(true);
         isGameOver=false;
@@ -239,8 +239,8 @@ public class GameManagerS : MonoBehaviour {
         // Rewritten every frame, which overwrites the text set in Start.
         target.text = targetCounter + " / " + gameTarget;//hit count
 
-        // The countdown only runs while the static isTimer is true. Start clears it, so the timer
-        // stays frozen until other code sets it.
+        // The countdown runs while the static isTimer is true: Start sets it, and the loss path
+        // clears it.
         if (gameTime >= 0 && isTimer == true)
         {
             // Minutes and seconds come from the value before this frame's decrement. For example,

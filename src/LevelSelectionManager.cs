@@ -75,7 +75,7 @@ public class LevelSelectionManager : MonoBehaviour
 
     /// <summary>
     /// Shows the spinner for 2 seconds, shows an interstitial, then after another 0.5 seconds swaps
-    /// the spinner for the loading panel.
+    /// the spinner for the loading panel and loads GamePlay.
     /// </summary>
     IEnumerator LoadPannel()
     {
@@ -85,6 +85,7 @@ public class LevelSelectionManager : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         LoadingPanel.SetActive(true);
         loading.SetActive(false);
+        Application.LoadLevel("GamePlay");
     }
 
     public void BtnBack(string btnback)
