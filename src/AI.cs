@@ -221,6 +221,7 @@ public class AI : MonoBehaviour {
                     }
                 }
          }
+        }
             
 
 
@@ -241,7 +242,6 @@ public class AI : MonoBehaviour {
                 //if ifo is not found, let AI do its  thing
             }
 
-        }
 
     }
 
