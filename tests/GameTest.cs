@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +24,29 @@ public abstract class GameTest
     protected static void Wait(float seconds)
     {
         Engine.Run(seconds, Host.FrameLength);
+    }
+
+    /// <summary>Runs frames until the condition holds, for at most that long.</summary>
+    protected static bool WaitUntil(Func<bool> condition, float seconds)
+    {
+        for (float t = 0; t < seconds && !condition(); t += Host.FrameLength) Engine.Frame(Host.FrameLength);
+        return condition();
+    }
+
+    /// <summary>Opens GamePlay on a level of an animal, as a level pick leaves the preferences.</summary>
+    protected static GameManagerS Hunt(string animal, int level)
+    {
+        PlayerPrefs.SetString("SelectAnimal", animal);
+        PlayerPrefs.SetInt("LevelLoaded", level);
+        Load("GamePlay");
+        return Get<GameManagerS>("GameManager");
+    }
+
+    /// <summary>Aims the bow at an active animal of that name and presses attack.</summary>
+    protected static void Shoot(string animal)
+    {
+        Assert.True(Host.Aim(animal));
+        Click("attack");
     }
 
     protected static void Click(string name)
