@@ -49,6 +49,17 @@ public abstract class GameTest
         Click("attack");
     }
 
+    /// <summary>Builds one object with a script whose fields are set before it wakes.</summary>
+    protected static T Build<T>(Action<T> setup) where T : MonoBehaviour, new()
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        go.SetActive(false);
+        T script = go.AddComponent<T>();
+        setup(script);
+        go.SetActive(true);
+        return script;
+    }
+
     protected static void Click(string name)
     {
         Assert.True(Host.Click(name), "no button " + name);
