@@ -28,7 +28,8 @@ public static class Host
         {
             line = line.Trim();
             if (line.Length == 0) continue;
-            Console.WriteLine("> " + line);
+            // Typed commands are on the screen already; piped ones are echoed.
+            if (Console.IsInputRedirected) Console.WriteLine("> " + line);
             string[] words = line.Split(new[] { ' ' }, 2);
             string arg = words.Length > 1 ? words[1].Trim() : "";
             try { Command(words[0], arg); }
