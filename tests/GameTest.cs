@@ -70,6 +70,12 @@ public abstract class GameTest
         return GameObject.Find(name).GetComponent<T>();
     }
 
+    /// <summary>Whether an active object with that name is in the scene.</summary>
+    protected static bool Shown(string name)
+    {
+        return GameObject.Find(name);
+    }
+
     protected static string Label(string name)
     {
         return Get<UnityEngine.UI.Text>(name).text;

@@ -13,11 +13,6 @@ public class HuntTests : GameTest
         void shooting(bool value) { heard.Add(value); }
     }
 
-    static bool MenuOpen(string name)
-    {
-        return GameObject.Find(name);
-    }
-
     [Fact]
     public void BearLevelOneFromTheMenusIsWonByTwoShots()
     {
@@ -42,8 +37,8 @@ public class HuntTests : GameTest
         Wait(3.1f);
         Assert.Equal(1500f, PlayerPrefs.GetFloat("LevelCash"));
         Assert.Equal(1, PlayerPrefs.GetInt("bear_Level_2"));
-        Assert.True(MenuOpen("LevelComplete_Menu"));
-        Assert.False(MenuOpen("LevelFail_Menu"));
+        Assert.True(Shown("LevelComplete_Menu"));
+        Assert.False(Shown("LevelFail_Menu"));
     }
 
     [Fact]
@@ -51,10 +46,10 @@ public class HuntTests : GameTest
     {
         Hunt("fox", 1);
         Wait(59);
-        Assert.False(MenuOpen("LevelFail_Menu"));
+        Assert.False(Shown("LevelFail_Menu"));
         Wait(3);
         Assert.Equal(700f, PlayerPrefs.GetFloat("LevelCash"));
-        Assert.True(MenuOpen("LevelFail_Menu"));
+        Assert.True(Shown("LevelFail_Menu"));
         Assert.True(Get<AudioSource>("GameManager").isPlaying);
         Assert.False(Get<AudioSource>("Fox Attack Sound").isPlaying);
         Assert.Equal(0, PlayerPrefs.GetInt("fox_Level_2"));
@@ -66,7 +61,7 @@ public class HuntTests : GameTest
         GameManagerS gm = Hunt("lion", 9);
         Assert.True(gm.isGameOver);
         Wait(2);
-        Assert.True(MenuOpen("LevelFail_Menu"));
+        Assert.True(Shown("LevelFail_Menu"));
     }
 
     [Fact]
@@ -86,7 +81,7 @@ public class HuntTests : GameTest
         Assert.Equal(4, Engine.Objects.Count(g => g.name == "Blood(Clone)"));
 
         Wait(2);
-        Assert.True(MenuOpen("LevelFail_Menu"));
+        Assert.True(Shown("LevelFail_Menu"));
         Assert.Equal(700f, PlayerPrefs.GetFloat("LevelCash"));
         Assert.True(Get<AudioSource>("Boar Attack Sound").isPlaying);
         Assert.False(Get<AudioSource>("GameManager").isPlaying);
@@ -101,11 +96,11 @@ public class HuntTests : GameTest
         Assert.Equal(0, gm.EnemyCounter);
         Assert.Equal(3, PlayerPrefs.GetInt("Level"));
         Wait(2.9f);
-        Assert.False(MenuOpen("LevelUp_Menu"));
+        Assert.False(Shown("LevelUp_Menu"));
         Wait(0.2f);
-        Assert.True(MenuOpen("LevelUp_Menu"));
+        Assert.True(Shown("LevelUp_Menu"));
         Assert.Equal(0f, Time.timeScale);
-        Assert.False(MenuOpen("Controls"));
+        Assert.False(Shown("Controls"));
     }
 
     [Fact]
@@ -124,7 +119,7 @@ public class HuntTests : GameTest
         gm.EnemyCount(3);
         Assert.Equal(6, gm.EnemyCounter);
         Wait(3.5f);
-        Assert.False(MenuOpen("LevelUp_Menu"));
+        Assert.False(Shown("LevelUp_Menu"));
     }
 
     [Fact]
@@ -148,14 +143,14 @@ public class HuntTests : GameTest
     {
         Hunt("stags", 1);
         Click("Pause");
-        Assert.True(MenuOpen("Pause_Menu"));
+        Assert.True(Shown("Pause_Menu"));
         Assert.Equal(0f, Time.timeScale);
         Engine.Frame(Host.FrameLength);
         string time = Label("Timer");
         Wait(2);
         Assert.Equal(time, Label("Timer"));
         Click("Resume");
-        Assert.False(MenuOpen("Pause_Menu"));
+        Assert.False(Shown("Pause_Menu"));
         Assert.Equal(1f, Time.timeScale);
 
         Click("Pause");

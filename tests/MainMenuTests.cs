@@ -5,11 +5,6 @@ using Xunit;
 
 public class MainMenuTests : GameTest
 {
-    static bool Shown(string name)
-    {
-        return GameObject.Find(name);
-    }
-
     [Fact]
     public void FirstLaunchPaysOnceAndTurnsSoundOn()
     {
