@@ -244,7 +244,8 @@ public static class Scenes
         GameObject controls = Obj("Controls");
         gm.Actionpreset = controls;
         ButtonShoot shoot = null;
-        shoot = Btn("attack", () => shoot.BtnControl("attack"), controls).AddComponent<ButtonShoot>();
+        // The attack button's OnClick list fires the bow and switches the arrow camera on.
+        shoot = Btn("attack", () => { shoot.BtnControl("attack"); follow.FollowCamera(); }, controls).AddComponent<ButtonShoot>();
         shoot.CurrentGun = guns;
         shoot.controller = new[] { horse.AddComponent<CharacterController>(), human.AddComponent<CharacterController>() };
         Btn("Pause", () => ui.BtnControl("Pause"), controls);

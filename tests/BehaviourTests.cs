@@ -20,8 +20,8 @@ public class BehaviourTests : GameTest
 
         GameObject.Find("Bow").transform.rotation = Quaternion.Euler(0, 90, 0);
         Click("attack");
-        follow.FollowCamera();
         Wait(3);
+        Assert.True(camera.gameObject.activeSelf);
         Transform arrow = GameObject.FindWithTag("arrow").transform;
         Near(arrow.position + new Vector3(-10, 3, 0), camera.transform.position);
         Near(arrow.position - camera.transform.position, camera.transform.forward * Vector3.Distance(arrow.position, camera.transform.position));
