@@ -16,7 +16,7 @@ public class BehaviourTests : GameTest
         FollowArrow follow = Get<FollowArrow>("FPS Camera");
         CameraScript camera = Get<Gun>("Bow").actionCamera;
         Assert.False(camera.gameObject.activeSelf);
-        Assert.True(GameObject.Find("FPS Camera"));
+        Assert.True(Shown("FPS Camera"));
 
         GameObject.Find("Bow").transform.rotation = Quaternion.Euler(0, 90, 0);
         Click("attack");

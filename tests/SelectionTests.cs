@@ -17,9 +17,9 @@ public class SelectionTests : GameTest
         Click("3");
         Assert.Equal(3, PlayerPrefs.GetInt("LevelLoaded"));
         Assert.Equal(3, PlayerPrefs.GetInt("LevelLoadedwolf"));
-        Assert.True(GameObject.Find("Loading"));
+        Assert.True(Shown("Loading"));
         Wait(2.4f);
-        Assert.False(GameObject.Find("LoadingPanel"));
+        Assert.False(Shown("LoadingPanel"));
         Wait(0.2f);
         Assert.Equal("GamePlay", Application.loadedLevelName);
         Assert.Equal("Hunt 3 wolf ", Label("Objective"));
