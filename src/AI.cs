@@ -114,6 +114,7 @@ public class AI : MonoBehaviour {
                     {
                         GetComponent<Animation>().clip = GetComponent<Animation>()["run"].clip;
                         GetComponent<Animation>().CrossFade("run", .2f);
+                        isFound = false;
                     }
 
                     if (gameObject.tag == "bear")
@@ -170,7 +171,8 @@ public class AI : MonoBehaviour {
                             // health loss scales with frame rate.
                             GameObject.Find("GameManager").SendMessage("CalculatePlayerHealth", 7f);
                             // Of all the animals, only the stag sets isFound, which stops the
-                            // movement branches while it is in attack range.
+                            // movement branches while it is in attack range; the run branch above
+                            // clears it once the player is beyond 5 units.
                             isFound = true;
                         }
                         else if (gameObject.tag == "bear")

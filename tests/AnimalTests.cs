@@ -33,4 +33,18 @@ public class AnimalTests : GameTest
         Engine.Frame(Host.FrameLength);
         Assert.Same(ai.Points[ai.tempIndex], ai.currentPoint);
     }
+
+    [Fact]
+    public void AStagThatAttackedChasesAgainOnceThePlayerBacksOffInsideTheRadius()
+    {
+        GameObject stag = Hunt("stags", 1).StagsLevel[0];
+        GameObject player = GameObject.Find("Player");
+
+        player.transform.position = stag.transform.position + new Vector3(0, 0, 3);
+        Engine.Frame(Host.FrameLength);
+        Assert.Equal("hornAttack1", stag.GetComponent<Animation>().clip.name);
+
+        player.transform.position = stag.transform.position + new Vector3(0, 0, 8);
+        Assert.True(WaitUntil(() => Vector3.Distance(stag.transform.position, player.transform.position) < 5, 2));
+    }
 }
