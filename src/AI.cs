@@ -32,7 +32,6 @@ public class AI : MonoBehaviour {
         index = 0;
         currentPoint = Points[index];
         targetobj = currentPoint.transform;
-        Vector3 position = Vector3.zero;
 
     }
     public bool inPlayerInRange;
