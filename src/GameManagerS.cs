@@ -169,7 +169,7 @@ public class GameManagerS : MonoBehaviour {
             {
                 BearLevel[i].SetActive(true);
             }
-            player.transform.position = new Vector3(PlayerPoints[0].transform.position.x, PlayerPoints[0].transform.position.y, PlayerPoints[0].transform.position.z);
+            player.transform.position = PlayerPoints[0].transform.position;
         }
         else if (PlayerPrefs.GetString("SelectAnimal") == "wolf")
         {
@@ -178,7 +178,7 @@ public class GameManagerS : MonoBehaviour {
             {
                  wolfLevel[i].SetActive(true);
                 }
-            player.transform.position = new Vector3(PlayerPoints[1].transform.position.x, PlayerPoints[1].transform.position.y, PlayerPoints[1].transform.position.z);
+            player.transform.position = PlayerPoints[1].transform.position;
         }
         else if (PlayerPrefs.GetString("SelectAnimal") == "boar")
         {
@@ -187,7 +187,7 @@ public class GameManagerS : MonoBehaviour {
             {
                 BoarLevel[i].SetActive(true);
             }
-            player.transform.position = new Vector3(PlayerPoints[2].transform.position.x, PlayerPoints[2].transform.position.y, PlayerPoints[2].transform.position.z);
+            player.transform.position = PlayerPoints[2].transform.position;
         }
         else if (PlayerPrefs.GetString("SelectAnimal") == "stags")
         {
@@ -196,7 +196,7 @@ public class GameManagerS : MonoBehaviour {
             {
                 StagsLevel[i].SetActive(true);
             }
-            player.transform.position = new Vector3(PlayerPoints[3].transform.position.x, PlayerPoints[3].transform.position.y, PlayerPoints[3].transform.position.z);
+            player.transform.position = PlayerPoints[3].transform.position;
         }
         else if (PlayerPrefs.GetString("SelectAnimal") == "fox")
         {
@@ -205,7 +205,7 @@ public class GameManagerS : MonoBehaviour {
             {
                 FoxLevel[i].SetActive(true);
             }
-            player.transform.position = new Vector3(PlayerPoints[4].transform.position.x, PlayerPoints[4].transform.position.y, PlayerPoints[4].transform.position.z);
+            player.transform.position = PlayerPoints[4].transform.position;
         }
         else if (PlayerPrefs.GetString("SelectAnimal") == "lion")
         {
@@ -214,7 +214,7 @@ public class GameManagerS : MonoBehaviour {
             {
                 LionLevel[i].SetActive(true);
             }
-            player.transform.position = new Vector3(PlayerPoints[5].transform.position.x , PlayerPoints[5].transform.position.y , PlayerPoints[5].transform.position.z);
+            player.transform.position = PlayerPoints[5].transform.position;
         }
 
         // gameTarget is a float, so this prints as "2", and targetCounter == gameTarget in Update
@@ -251,7 +251,7 @@ public class GameManagerS : MonoBehaviour {
 
             // "{00:00}" is simply argument 0 padded to two digits.
             timerText = string.Format("{00:00}:{01:00}", minutes, seconds);
-            timer.text = timerText.ToString();
+            timer.text = timerText;
 
             
         }
@@ -679,7 +679,7 @@ public class GameManagerS : MonoBehaviour {
             Total_Enemy.text = target_enemy.ToString();
             EnemyHealth.maxValue = target_enemy;
             EnemyHealth.value = target_enemy;
-            player.transform.position = new Vector3(PlayerPoints[3].transform.position.x, PlayerPoints[3].transform.position.y, PlayerPoints[3].transform.position.z);
+            player.transform.position = PlayerPoints[3].transform.position;
         }
         else if (UnityEngine.PlayerPrefs.GetInt("Levelup") == 4)
         {
@@ -687,7 +687,7 @@ public class GameManagerS : MonoBehaviour {
             Total_Enemy.text = target_enemy.ToString();
             EnemyHealth.maxValue = target_enemy;
             EnemyHealth.value = target_enemy;
-            player.transform.position = new Vector3(PlayerPoints[4].transform.position.x, PlayerPoints[4].transform.position.y, PlayerPoints[4].transform.position.z);
+            player.transform.position = PlayerPoints[4].transform.position;
         }
         else if (UnityEngine.PlayerPrefs.GetInt("Levelup") == 5)
         {
@@ -695,7 +695,7 @@ public class GameManagerS : MonoBehaviour {
             Total_Enemy.text = target_enemy.ToString();
             EnemyHealth.maxValue = target_enemy;
             EnemyHealth.value = target_enemy;
-            player.transform.position = new Vector3(PlayerPoints[5].transform.position.x, PlayerPoints[5].transform.position.y, PlayerPoints[5].transform.position.z);
+            player.transform.position = PlayerPoints[5].transform.position;
         }
         else if (UnityEngine.PlayerPrefs.GetInt("Levelup") == 6)
         {
